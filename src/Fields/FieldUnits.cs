@@ -1,0 +1,7 @@
+namespace Valmebex.Logger.DeltaSeries.Fields
+{
+    /// <summary>The logger's units code</summary>
+    public class FieldUnits : Field<int>
+    {
+    }
+}
