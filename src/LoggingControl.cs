@@ -65,17 +65,17 @@ namespace Valmebex.Logger.DeltaSeries.Commands
         public readonly static DateTime MAX_DATE = new DateTime(2099, 12, 31, 23, 59, 59);
 
         /// <summary>
-        /// A parsed reply counts as cyclic only when the end date is 31 Dec year 99, the end time
-        /// is 23:59 and the purge size is 0. If the date does not match, the flag is left as it was
-        /// and no change is raised.
+        /// A parsed reply counts as cyclic only when the end date is 31 Dec 2099, the end time
+        /// is 23:59 and the purge size is not 0, as SetCyclicLogging writes them. If the date does
+        /// not match, the flag is left as it was and no change is raised.
         /// </summary>
         private void SetCyclicLoggingFromParse()
         {
-            if (EndDate.Value == new DateTime(99, 12, 31))
+            if (EndDate.Value == new DateTime(2099, 12, 31))
             {
                 if (EndTime.Value.Hour == 23)
                 {
-                    if (EndTime.Value.Minute == 59 && MinBytesBeforePurge.Value == 0)
+                    if (EndTime.Value.Minute == 59 && MinBytesBeforePurge.Value != 0)
                     {
                         m_CyclicLogging = true;
                     }
@@ -143,10 +143,10 @@ namespace Valmebex.Logger.DeltaSeries.Commands
             Fields.Add(new FieldDateTime(FieldDateTime.DisplayType.ShortTime)); // End TIME
             Fields.Add(new FieldUInt32());                                      // Bytes before decimation.
 
-            // Only the date fields are subscribed, so changing a time field alone raises no
-            // LoggingStart or LoggingEnd notification.
             StartDate.ValueChanged += new Field<DateTime>.ValueChangedDelegate(Date_ValueChanged);
+            StartTime.ValueChanged += new Field<DateTime>.ValueChangedDelegate(Date_ValueChanged);
             EndDate.ValueChanged += new Field<DateTime>.ValueChangedDelegate(Date_ValueChanged);
+            EndTime.ValueChanged += new Field<DateTime>.ValueChangedDelegate(Date_ValueChanged);
         }
 
         private DateTime m_TempStart = DateTime.MinValue;

@@ -2,6 +2,7 @@ namespace Valmebex.Logger.DeltaSeries.Tests
 {
     using Commands;
     using System;
+    using System.Collections.Generic;
     using Xunit;
 
     public class LoggingTests
@@ -56,6 +57,35 @@ namespace Valmebex.Logger.DeltaSeries.Tests
             control.CyclicLogging = false;
             Assert.Equal(new DateTime(2026, 8, 31, 17, 45, 0), control.LoggingEnd);
             Assert.Equal(4096u, control.MinBytesBeforePurge.Value);
+        }
+
+        [Fact]
+        public void ReplyMovingOnlyTheTimesNotifiesStartAndEnd()
+        {
+            LoggingControl control = new LoggingControl("#", "d");
+            control.LoggingStart = new DateTime(2026, 8, 1, 9, 30, 0);
+            control.LoggingEnd = new DateTime(2026, 8, 31, 17, 45, 0);
+            List<string> changed = new List<string>();
+            control.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            CommandFormatErrorReport error;
+            Assert.True(control.Parse("dLOG=01/08/2026,10:15,31/08/2026,18:00,0", out error));
+            Assert.Contains("LoggingStart", changed);
+            Assert.Contains("LoggingEnd", changed);
+        }
+
+        [Fact]
+        public void EchoOfACyclicCommandReadsAsCyclic()
+        {
+            LoggingControl control = new LoggingControl("#", "d");
+            control.CyclicLogging = true;
+            LoggingControl reader = new LoggingControl("#", "d");
+            CommandFormatErrorReport error;
+            Assert.True(reader.Parse("d" + control.ToString(CommandFormat.Normal).Substring(1), out error));
+            Assert.True(reader.CyclicLogging);
+
+            Assert.True(reader.Parse("dLOG=01/08/2026,09:30,31/12/2099,22:00,1048576", out error));
+            Assert.False(reader.CyclicLogging);
         }
     }
 }
