@@ -7,6 +7,15 @@ namespace Valmebex.Logger.DeltaSeries.Tests
 
     public class LoggingTests
     {
+        /// <summary>A command from 01/08/2026 09:30 to 31/08/2026 17:45.</summary>
+        private static LoggingControl NewControl()
+        {
+            LoggingControl control = new LoggingControl("#", "d");
+            control.LoggingStart = new DateTime(2026, 8, 1, 9, 30, 0);
+            control.LoggingEnd = new DateTime(2026, 8, 31, 17, 45, 0);
+            return control;
+        }
+
         [Fact]
         public void LogGoesOutAsLogAndReadsItsReply()
         {
@@ -31,9 +40,7 @@ namespace Valmebex.Logger.DeltaSeries.Tests
         [Fact]
         public void LoggingControlWritesStartAndEndAndReadsThemBack()
         {
-            LoggingControl control = new LoggingControl("#", "d");
-            control.LoggingStart = new DateTime(2026, 8, 1, 9, 30, 0);
-            control.LoggingEnd = new DateTime(2026, 8, 31, 17, 45, 0);
+            LoggingControl control = NewControl();
             Assert.Equal("#LOG=01/08/2026,09:30,31/08/2026,17:45,0", control.ToString(CommandFormat.Normal));
 
             CommandFormatErrorReport error;
@@ -46,9 +53,7 @@ namespace Valmebex.Logger.DeltaSeries.Tests
         [Fact]
         public void CyclicLoggingOnWritesMaximumEndAndOffRestoresIt()
         {
-            LoggingControl control = new LoggingControl("#", "d");
-            control.LoggingStart = new DateTime(2026, 8, 1, 9, 30, 0);
-            control.LoggingEnd = new DateTime(2026, 8, 31, 17, 45, 0);
+            LoggingControl control = NewControl();
             control.MinBytesBeforePurge.Value = 4096;
 
             control.CyclicLogging = true;
@@ -62,9 +67,7 @@ namespace Valmebex.Logger.DeltaSeries.Tests
         [Fact]
         public void ReplyMovingOnlyTheTimesNotifiesStartAndEnd()
         {
-            LoggingControl control = new LoggingControl("#", "d");
-            control.LoggingStart = new DateTime(2026, 8, 1, 9, 30, 0);
-            control.LoggingEnd = new DateTime(2026, 8, 31, 17, 45, 0);
+            LoggingControl control = NewControl();
             List<string> changed = new List<string>();
             control.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
 
