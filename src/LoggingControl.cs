@@ -100,9 +100,8 @@ namespace Valmebex.Logger.DeltaSeries.Commands
         {
             get
             {
-                DateTime date = new DateTime(EndDate.Value.Year, EndDate.Value.Month, EndDate.Value.Day,
+                return new DateTime(EndDate.Value.Year, EndDate.Value.Month, EndDate.Value.Day,
                     EndTime.Value.Hour, EndTime.Value.Minute, EndTime.Value.Second);
-                return date;
             }
             set
             {
@@ -116,9 +115,8 @@ namespace Valmebex.Logger.DeltaSeries.Commands
         {
             get
             {
-                DateTime date = new DateTime(StartDate.Value.Year, StartDate.Value.Month, StartDate.Value.Day,
+                return new DateTime(StartDate.Value.Year, StartDate.Value.Month, StartDate.Value.Day,
                     StartTime.Value.Hour, StartTime.Value.Minute, StartTime.Value.Second);
-                return date;
             }
             set
             {
