@@ -141,10 +141,10 @@ namespace Valmebex.Logger.DeltaSeries.Commands
             Fields.Add(new FieldDateTime(FieldDateTime.DisplayType.ShortTime)); // End TIME
             Fields.Add(new FieldUInt32());                                      // Bytes before decimation.
 
-            StartDate.ValueChanged += new Field<DateTime>.ValueChangedDelegate(Date_ValueChanged);
-            StartTime.ValueChanged += new Field<DateTime>.ValueChangedDelegate(Date_ValueChanged);
-            EndDate.ValueChanged += new Field<DateTime>.ValueChangedDelegate(Date_ValueChanged);
-            EndTime.ValueChanged += new Field<DateTime>.ValueChangedDelegate(Date_ValueChanged);
+            StartDate.ValueChanged += Date_ValueChanged;
+            StartTime.ValueChanged += Date_ValueChanged;
+            EndDate.ValueChanged += Date_ValueChanged;
+            EndTime.ValueChanged += Date_ValueChanged;
         }
 
         private DateTime m_TempStart = DateTime.MinValue;
