@@ -1,6 +1,7 @@
 namespace Valmebex.Logger.DeltaSeries.Commands
 {
     using Fields;
+    using System.Text.RegularExpressions;
     /// <summary>
     /// Command for a mobile equipment error result code.
     /// </summary>
@@ -23,9 +24,9 @@ namespace Valmebex.Logger.DeltaSeries.Commands
 
         protected override bool OnParse(string strCommand, out CommandFormatErrorReport error)
         {
-            // The reply arrives as "CME ERROR: text"; the colon becomes "=" so the base parser can
-            // split name and value. Every colon is replaced, including any in the message.
-            strCommand = strCommand.Replace(":", "=");
+            // The reply arrives as "CME ERROR: text"; the first colon becomes "=" so the base parser
+            // can split name and value, and any colon in the message stays.
+            strCommand = new Regex(":").Replace(strCommand, "=", 1);
 
             return base.OnParse(strCommand, out error);
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using Valmebex.Logger.DeltaSeries.Commands;
 using Valmebex.Logger.DeltaSeries.Fields;
@@ -68,13 +69,31 @@ namespace Valmebex.Logger.DeltaSeries.Commands
             m_writefile.Lines.Value = bld.ToString();
         }
 
+        /// <summary>
+        /// Reads the fields back from the file's lines; a missing band line gives a band of -1.
+        /// </summary>
+        private bool ReadWriteCommand()
+        {
+            this.Band.Value = -1;
+            this.UserId.Value = this.Pswd.Value = string.Empty;
+            foreach (string line in m_writefile.Lines.Value.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string value = line.Substring(line.IndexOf('=') + 1).Trim('"');
+                if (line.StartsWith(AT + BND + "=") && !this.Band.Parse(value)) { return false; }
+                if (line.StartsWith(AT + USER_ID + "=")) { this.UserId.Value = value; }
+                if (line.StartsWith(AT + PASSW + "=")) { this.Pswd.Value = value; }
+            }
+            return true;
+        }
+
         protected override bool OnParse(string strCommand, out CommandFormatErrorReport error)
         {
             try
             {
-                // Parsing is handed to the file write command; any exception becomes a format
-                // error, and a false result is reported as an invalid parameter.
-                if (!m_writefile.Parse(strCommand, out error))
+                // Parsing is handed to the file write command and its lines are read back into the
+                // fields; any exception becomes a format error, and a false result is reported as an
+                // invalid parameter.
+                if (!m_writefile.Parse(strCommand, out error) || !ReadWriteCommand())
                 {
                     error = new InvalidParameterErrorReport(strCommand, this, -1);
                     return false;

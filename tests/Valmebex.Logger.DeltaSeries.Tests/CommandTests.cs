@@ -104,6 +104,12 @@ namespace Valmebex.Logger.DeltaSeries.Tests
             Assert.True(config.Parse("dFWRITE=CONFIG\\MDMCFG.ATS,AT#SKTSAV", out error));
             Assert.False(config.Parse("dFWRITE=CONFIG\\MDMCFG.ATS", out error));
             Assert.Equal(-1, Assert.IsType<InvalidParameterErrorReport>(error).FieldIndex);
+
+            string lines = "CONFIG\\MDMCFG.ATS,AT#BND=5" + nl + "AT#USERID=\"web\"" + nl + "AT#PASSW=\"a=b\"" + nl
+                + "AT#SKTSAV" + nl;
+            Assert.True(config.Parse("dFWRITE=" + lines, out error));
+            Assert.Equal(5, config.Band.Value);
+            Assert.Equal("#FWRITE=" + lines, config.ToString(CommandFormat.Normal));
         }
 
         [Fact]
